@@ -11,7 +11,7 @@ public class DamageDisplay_update : MonoBehaviour {
 	Transform tf=null;
 
 	int displayValue=0;
-	int displayTime=0;
+	int displayTime=100;
 
 	/// <summary>
 	/// Holds exactly three digit renderers. A fourth SpriteRenderer in the hierarchy, the object's

@@ -1,5 +1,4 @@
 using System;
-using Generic;
 using	UnityEngine;
 using UnityEngine.UI;
 
