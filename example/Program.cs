@@ -63,8 +63,8 @@ public static class Program {
 		DamageDisplay_update damage = null;
 		runSteps(sceneWatch, 700, CLICK_INTERVAL, step => {
 			if (step == 101) {
-				Console.WriteLine("step 101: press Start");
 				ControlRumia.controlPlayer_Walk(1f, 0f, "isWalk", 1);
+				Console.WriteLine("step 101: press Start, ThisGameGlobal.rumiaScene " + ThisGameGlobal.rumiaScene);
 				Module_ThisGame.getGameObjectFromName("StageMain_Menu").GetComponent<StageMain_MenuObjects>().setMovement(8, 3, 20, 5);
 				damage = SceneSetup.buildDamageDisplay(new Vector3(1.0f, 0.5f, 0));
 			}

@@ -96,7 +96,7 @@ public class SceneWatch {
 		}
 		AudioSource audio = _gObj.GetComponent<AudioSource>();
 		if (audio != null) {
-			values["plays"] = audio.isPlaying ? audio.clip.name + " at volume " + audio.volume : "nothing";
+			values["plays"] = audio.clip == null ? "nothing" : audio.clip.name + " at volume " + audio.volume;
 		}
 		return values;
 	}

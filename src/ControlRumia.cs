@@ -21,7 +21,7 @@ public class ControlRumia : MonoBehaviour {
 		if (walkVector == Vector2.zero) {
 			return;
 		}
-		ThisGameGlobal.rumia_tf.position = (Vector2)ThisGameGlobal.rumia_tf.position + walkVector;
+		transform.position = (Vector2)transform.position + walkVector;
 	}
 
 	/// <summary>

@@ -77,26 +77,17 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>No sound output: the source only holds its settings.</summary>
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
         public float volume = 1;
         public bool loop;
 
-        public bool isPlaying { get; private set; }
-
-        /// <summary>Plays the clip; with no clip there is nothing to play.</summary>
         public void Play()
         {
-            isPlaying = clip != null;
         }
 
-        public void Stop()
-        {
-            isPlaying = false;
-        }
-
-        /// <summary>No sound output here: a one-shot leaves the source as it was.</summary>
         public void PlayOneShot(AudioClip oneShot)
         {
         }

@@ -23,11 +23,6 @@ namespace UnityEngine
             return new Vector2(a.x + b.x, a.y + b.y);
         }
 
-        public static Vector2 operator -(Vector2 a, Vector2 b)
-        {
-            return new Vector2(a.x - b.x, a.y - b.y);
-        }
-
         public static Vector2 operator *(Vector2 a, float d)
         {
             return new Vector2(a.x * d, a.y * d);
@@ -120,11 +115,6 @@ namespace UnityEngine
         public override int GetHashCode()
         {
             return x.GetHashCode() ^ y.GetHashCode() << 2 ^ z.GetHashCode() >> 2;
-        }
-
-        public override string ToString()
-        {
-            return string.Format("({0:0.00}, {1:0.00}, {2:0.00})", x, y, z);
         }
     }
 

@@ -185,7 +185,7 @@ namespace UnityEngine
         public Vector3 localPosition;
         public Vector3 localScale = new Vector3(1, 1, 1);
 
-        public Transform parent { get; private set; }
+        internal Transform parent { get; private set; }
 
         /// <summary>World position: the parent's position plus the local one.</summary>
         public Vector3 position
