@@ -3,20 +3,22 @@ using UnityEngine;
 
 /// <summary>
 /// dotnet run --project example -- opening N [skip] | ending N | stage N
-/// Builds the scene, runs fixed steps, presses the mouse for one step every 30 steps, and prints
-/// what the scene shows. It ends 30 steps after a level is loaded, or at a bound.
+/// Builds the scene, runs fixed steps, presses the mouse for one step every 30 steps (120 in the
+/// endings), and prints what the scene shows. It ends 30 steps after a level is loaded, or at a
+/// bound.
 /// </summary>
 public static class Program {
 
-	// The endings are read more slowly, so the credits roll shows its last sprite.
+	private const string USAGE = "usage: opening N [skip] | ending N | stage N";
 	private const int CLICK_INTERVAL = 30;
+	// The endings are read more slowly, so the credits roll shows its last sprite.
 	private const int CLICK_INTERVAL_ENDING = 120;
 	private const int STEPS_AFTER_LOAD = 30;
 
 	public static int Main(string[] _args) {
 		int num;
 		if (_args.Length < 2 || !int.TryParse(_args[1], out num)) {
-			Console.Error.WriteLine("usage: opening N [skip] | ending N | stage N");
+			Console.Error.WriteLine(USAGE);
 			return 2;
 		}
 		switch (_args[0]) {
@@ -30,7 +32,7 @@ public static class Program {
 			runStage(num);
 			return 0;
 		}
-		Console.Error.WriteLine("usage: opening N [skip] | ending N | stage N");
+		Console.Error.WriteLine(USAGE);
 		return 2;
 	}
 
