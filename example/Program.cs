@@ -2,14 +2,14 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// dotnet run --project example -- opening N [skip] | ending N | stage N
+/// dotnet run --project example -- and one of the commands in USAGE.
 /// Builds the scene, runs fixed steps, presses the mouse for one step every 30 steps (120 in the
 /// endings), and prints what the scene shows. It ends 30 steps after a level is loaded, or at a
 /// bound.
 /// </summary>
 public static class Program {
 
-	private const string USAGE = "usage: opening N [skip] | ending N | stage N";
+	private const string USAGE = "usage: opening N [skip] | ending N [title] | stage N";
 	private const int CLICK_INTERVAL = 30;
 	// The endings are read more slowly, so the credits roll shows its last sprite.
 	private const int CLICK_INTERVAL_ENDING = 120;
@@ -26,7 +26,7 @@ public static class Program {
 			runOpening(num, _args.Length > 2 && _args[2] == "skip");
 			return 0;
 		case "ending":
-			runEnding(num);
+			runEnding(num, _args.Length > 2 && _args[2] == "title");
 			return 0;
 		case "stage":
 			runStage(num);
@@ -48,10 +48,15 @@ public static class Program {
 		Console.WriteLine("saved opening end: " + PlayerPrefs.GetInt("save0_isAddStage_0StageOpeningEnd"));
 	}
 
-	private static void runEnding(int _stageNum) {
+	private static void runEnding(int _stageNum, bool _isTitle) {
 		SceneSetup.buildEnding(_stageNum);
 		SceneWatch sceneWatch = new SceneWatch(name => name == "bg_black" || name.StartsWith("roll"));
-		runSteps(sceneWatch, 10000, CLICK_INTERVAL_ENDING, step => { });
+		runSteps(sceneWatch, 10000, CLICK_INTERVAL_ENDING, step => {
+			if (_isTitle && step == 400) {
+				Console.WriteLine("step 400: title");
+				Module_ThisGame.getGameObjectFromName("GameScene_EndingStage").GetComponent<EndingScene>().returnToTitle();
+			}
+		});
 		Console.WriteLine("ThisGameGlobal.isFaled: " + ThisGameGlobal.isFaled);
 	}
 
