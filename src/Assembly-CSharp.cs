@@ -81,6 +81,10 @@ public class EventScene_Character : MonoBehaviour
                     amX = -1.0f * moveSpeed;
                 }
                 eventAutoMovePos.x -= amX;
+                if (Mathf.Abs(eventAutoMovePos.x) < Mathf.Abs(amX))
+                {
+                    eventAutoMovePos.x = 0.0f;
+                }
                 pos.x += amX;
             }
 
@@ -93,9 +97,7 @@ public class EventScene_Character : MonoBehaviour
                 }
                 eventAutoMovePos.y -= amY;
 
-                // Only the y remainder is zeroed once it is smaller than a step. The x remainder
-                // can keep a sub-step value and flip sign past zero until the overall loop-end
-                // test stops it.
+                // Like x, the remainder is zeroed once it is smaller than a step.
                 if (Mathf.Abs(eventAutoMovePos.y) < Mathf.Abs(amY))
                 {
                     eventAutoMovePos.y = 0.0f;

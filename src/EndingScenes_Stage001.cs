@@ -132,6 +132,8 @@ public class EndingScenes_Stage001 : EndingScene {
 			break;
 		case 100:
 			returnToStageSelect();
+			// No case handles 110, so the teardown and the load run only once.
+			eventCount=110;
 			break;
 		}
 	}

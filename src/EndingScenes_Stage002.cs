@@ -145,6 +145,8 @@ public class EndingScenes_Stage002 : EndingScene {
 
 			// Reached 20 ticks after setFadeOut, while the fade is still in progress.
 			returnToStageSelect();
+			// No case handles 1020, so the teardown and the load run only once.
+			eventCount=1020;
 
 			break;
 		}

@@ -171,6 +171,8 @@ public class EndingScenes_Stage003 : EndingScene {
 		case 1010:
 			
 			returnToStageSelect();
+			// No case handles 1020, so the teardown and the load run only once.
+			eventCount=1020;
 			
 			break;
 		}

@@ -128,6 +128,8 @@ public class EndingScenes_Stage004 : EndingScene {
 		case 1010:
 			// Runs 20 ticks after setFadeOut, before the overlay is opaque.
 			returnToStageSelect();
+			// No case handles 1020, so the teardown and the load run only once.
+			eventCount=1020;
 			break;
 		}
 	}

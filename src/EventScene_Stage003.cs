@@ -303,9 +303,6 @@ public class EventScene_Stage003:EventScene {
 			eventGonza.setFadeout();
 			eventNezu.setFadeout();
 			
-			// From 1000 on, eventCount is left unchanged, so case 1000 would run again after its
-			// 10-step wait. This repeats the fade, the teardown and the additive load of
-			// selectMap.
 			eventCount = 1000;
 			waitTime = 100;		
 			break;
@@ -317,6 +314,8 @@ public class EventScene_Stage003:EventScene {
 			disposeThisScene();
 			
 			waitTime = 10;
+			// No case handles 1001, so the fade, the teardown and the load run only once.
+			eventCount = 1001;
 			Application.LoadLevelAdditive("selectMap");
 			break;
 		}

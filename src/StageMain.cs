@@ -11,8 +11,8 @@ public class StageMain : MonoBehaviour {
 	---------------------------------------- */ 
 	private int countForInit;
 	/// <summary>
-	/// Fixed at 324 slots; fadeinBG writes one slot per SpriteRenderer found, so more than 324
-	/// renderers would index past the end and throw.
+	/// Starts at 324 slots; fadeinBG writes one slot per SpriteRenderer found and grows it when
+	/// more are found.
 	/// </summary>
 	private SpriteRenderer[] sprForOpacity = new SpriteRenderer[324];
 	
@@ -151,6 +151,7 @@ Debug.Log("StageMain:" + ThisGameGlobal.rumiaStageNum);
 			int ix = 0;
 			
 			foreach (SpriteRenderer sr in Resources.FindObjectsOfTypeAll<SpriteRenderer>()) {
+				if (ix == sprForOpacity.Length) System.Array.Resize(ref sprForOpacity, ix + 324);
 				sprForOpacity[ix] = sr;
 				ix++;
 			}

@@ -13,9 +13,12 @@ public class EndingTests {
 	[Fact]
 	public void endingPlaysToTheMapAndTearsDown() {
 		SceneSetup.buildEnding(1);
+		EndingScenes_Stage001 ending = TestSteps.find("GameScene_EndingStage").GetComponent<EndingScenes_Stage001>();
 		ThisGameGlobal.isFaled = 1;
 		bool isRead = false;
 		TestSteps.runUntilLoaded(30, step => isRead |= ThisGameGlobal.rumia_ani.GetBool("isRead"));
+		// Unity may run one more fixed tick before the frame ends; it must not load the map again.
+		ending.executeNextCommand();
 		TestSteps.run(1);
 
 		Assert.Equal(new string[] { "selectMap" }, SceneHost.LoadedLevels);
@@ -28,6 +31,21 @@ public class EndingTests {
 		Assert.True(TestSteps.find("end1_2").activeSelf);
 		// 0.02 a tick: the tick of setFadeOut, its 20 waits and the tick it leaves on.
 		Assert.Equal(0.02f * 22, TestSteps.find("bg_black").GetComponent<SpriteRenderer>().color.a, 4);
+	}
+
+	[Theory]
+	[InlineData(2)]
+	[InlineData(3)]
+	[InlineData(4)]
+	public void everyEndingLoadsTheMapOnlyOnce(int _stageNum) {
+		SceneSetup.buildEnding(_stageNum);
+		// dynamic reaches each ending's own executeNextCommand, which hides the base one.
+		dynamic ending = TestSteps.find("GameScene_EndingStage").GetComponent<EndingScene>();
+		TestSteps.runUntilLoaded(30);
+		ending.executeNextCommand();
+
+		Assert.Equal(new string[] { "selectMap" }, SceneHost.LoadedLevels);
+		assertTornDown();
 	}
 
 	[Fact]

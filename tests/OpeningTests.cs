@@ -29,6 +29,18 @@ public class OpeningTests {
 		Assert.Equal(1, PlayerPrefs.GetInt("save0_isAddStage_0StageOpeningEnd"));
 	}
 
+	[Fact]
+	public void openingLoadsTheMapOnlyOnce() {
+		EventScene_Stage003 opening = SceneSetup.buildOpening(2).GetComponent<EventScene_Stage003>();
+		TestSteps.runUntilLoaded(30);
+		// Unity may run more fixed ticks before the frame ends, here past the 10-tick wait.
+		for (int i = 0; i < 11; i++) {
+			opening.executeNextCommand();
+		}
+
+		Assert.Equal(new string[] { "selectMap" }, SceneHost.LoadedLevels);
+	}
+
 	[Theory]
 	[InlineData(3, "selectMap", 0)]
 	[InlineData(5, "storyEnding", 49)]
