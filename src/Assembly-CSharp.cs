@@ -537,7 +537,7 @@ public class EventScene_Stage001 : EventScene
             return;
         }
 
-        Debug.Log(("event :" + eventCount));
+        Debug.Log("event :" + eventCount);
         switch (eventCount)
         {
             case 0:

@@ -123,7 +123,7 @@ public class ControlRumiaDuplicate : MonoBehaviour {
 	/// </summary>
 	public void climbSetUp (string _updown="up"){
 		Vector2 vectorNow;
-		vectorNow = (Vector2)ThisGameGlobal.rumia_tf.position;
+		vectorNow = ThisGameGlobal.rumia_tf.position;
 
 		if (_updown == "up") {
 			vectorNow.y += 0.15f;
@@ -139,7 +139,7 @@ public class ControlRumiaDuplicate : MonoBehaviour {
 	/// </summary>
 	public void attackSetUp (string _updown="up"){
 		Vector2 vectorNow;
-		vectorNow = (Vector2)ThisGameGlobal.rumia_tf.position;
+		vectorNow = ThisGameGlobal.rumia_tf.position;
 
 		if (_updown == "up") {
 			vectorNow.x += 0.08f;
@@ -155,7 +155,7 @@ public class ControlRumiaDuplicate : MonoBehaviour {
 	/// </summary>
 	public void damageSetUp (string _updown="up"){
 		Vector2 vectorNow;
-		vectorNow = (Vector2)ThisGameGlobal.rumia_tf.position;
+		vectorNow = ThisGameGlobal.rumia_tf.position;
 		
 		if (_updown == "up") {
 			vectorNow.x -= 0.07f;

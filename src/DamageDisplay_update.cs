@@ -34,7 +34,7 @@ public class DamageDisplay_update : MonoBehaviour {
 	void FixedUpdate () {
 		// Only rises while displayTime is above 50, then stays still until it is destroyed.
 		if (displayTime > 50) {
-			Vector2 displayPosition = (Vector2)tf.position;
+			Vector2 displayPosition = tf.position;
 			displayPosition.y += 0.01f;
 			tf.position=displayPosition;
 		}

@@ -25,7 +25,7 @@ public class EndingScenes_Stage001 : EndingScene {
 		// once.
 		if (!rollVisible) {
 			EndingRollUpdate ERU = Module_ThisGame.getGameObjectFromName ("SceneEnding_Roll").GetComponent<EndingRollUpdate>();
-			if ((bool)ERU) {
+			if (ERU) {
 				ERU.imvisibleRolls ();
 				rollVisible = true;
 			}

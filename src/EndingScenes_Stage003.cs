@@ -23,7 +23,7 @@ public class EndingScenes_Stage003 : EndingScene {
 
 		if (!rollVisible) {
 			EndingRollUpdate ERU = Module_ThisGame.getGameObjectFromName ("SceneEnding_Roll").GetComponent<EndingRollUpdate>();
-			if ((bool)ERU) {
+			if (ERU) {
 				ERU.imvisibleRolls ();
 				rollVisible = true;
 			}

@@ -24,7 +24,7 @@ public class EndingScenes_Stage004 : EndingScene {
 
 		if (!rollVisible) {
 			EndingRollUpdate ERU = Module_ThisGame.getGameObjectFromName ("SceneEnding_Roll").GetComponent<EndingRollUpdate>();
-			if ((bool)ERU) {
+			if (ERU) {
 				ERU.imvisibleRolls ();
 				rollVisible = true;
 			}

@@ -36,9 +36,9 @@ public class StageMain_MenuObjects : MonoBehaviour {
 	/// spr and gObj are cached here but not used by the movement code.
 	/// </summary>
 	void Start () {
-		gObj = base.gameObject;
-		spr = base.GetComponent<SpriteRenderer>();
-		tf = base.GetComponent<Transform>();
+		gObj = gameObject;
+		spr = GetComponent<SpriteRenderer>();
+		tf = GetComponent<Transform>();
 	}
 	
 	void FixedUpdate () {
