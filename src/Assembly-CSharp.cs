@@ -454,7 +454,7 @@ public class EventScene_Control : MonoBehaviour
 
 public class EventScene_DotMove : MonoBehaviour
 {
-    private Vector3 cashPosition;
+    private Vector3 cachePosition;
 
     void Start()
     {
@@ -466,17 +466,17 @@ public class EventScene_DotMove : MonoBehaviour
     /// </summary>
     void Update()
     {
-        cashPosition = transform.localPosition;
+        cachePosition = transform.localPosition;
         transform.localPosition = new Vector3(
-            Mathf.RoundToInt(cashPosition.x),
-            Mathf.RoundToInt(cashPosition.y),
-            Mathf.RoundToInt(cashPosition.z)
+            Mathf.RoundToInt(cachePosition.x),
+            Mathf.RoundToInt(cachePosition.y),
+            Mathf.RoundToInt(cachePosition.z)
           );
     }
 
     void OnRenderObject()
     {
-        transform.localPosition = cashPosition;
+        transform.localPosition = cachePosition;
     }
 }
 
@@ -687,15 +687,15 @@ public class EventScene_Stage001 : EventScene
         {
             eventRumia.setFadeout();
         }
-        GameObject gameObject = Module_ThisGame.getGameObjectFromName("SceneEvent");
-        if (gameObject)
+        GameObject gObj = Module_ThisGame.getGameObjectFromName("SceneEvent");
+        if (gObj)
         {
-            Object.Destroy(gameObject);
+            Object.Destroy(gObj);
         }
-        gameObject = Module_ThisGame.getGameObjectFromName("Title_Main Camera");
-        if (gameObject)
+        gObj = Module_ThisGame.getGameObjectFromName("Title_Main Camera");
+        if (gObj)
         {
-            Object.Destroy(gameObject);
+            Object.Destroy(gObj);
         }
     }
 

@@ -25,8 +25,8 @@ public class DamageDisplay_update : MonoBehaviour {
 		spr = GetComponent<SpriteRenderer> ();
 		tf = GetComponent<Transform> ();
 		int i = 0;
-		foreach (SpriteRenderer childSpriteName in GetComponentsInChildren<SpriteRenderer>()) {
-			sprParameters[i]=childSpriteName;
+		foreach (SpriteRenderer childSpriteObject in GetComponentsInChildren<SpriteRenderer>()) {
+			sprParameters[i]=childSpriteObject;
 			i++;
 		}
 	}

@@ -105,33 +105,33 @@ public class StageMain_MenuObjects : MonoBehaviour {
 
 	//-----------------------------
 	public float calcMoveSpeed(int _speedType) {
-		float _moveSpeed = 0;
+		float ret = 0;
 		
 		switch (_speedType) {
 		case MOVE_SPEED_LOW_CURTAIN:
-			_moveSpeed = 0.025f;
+			ret = 0.025f;
 			break;
 		case MOVE_SPEED_LOW:
-			_moveSpeed = 0.030f;
+			ret = 0.030f;
 			break;
 		case MOVE_SPEED_MIDDLE:
-			_moveSpeed = 0.035f;
+			ret = 0.035f;
 			break;
 		case MOVE_SPEED_HIGH:
-			_moveSpeed = 0.05f;
+			ret = 0.05f;
 			break;
 		case MOVE_SPEED_HIGH_CURTAIN:
-			_moveSpeed = 0.07f;
+			ret = 0.07f;
 			break;
 		case MOVE_SPEED_MAX:
-			_moveSpeed = 0.30f;
+			ret = 0.30f;
 			break;
 			
 		default:
-			_moveSpeed = 0;
+			ret = 0;
 			break;
 		}
 		
-		return _moveSpeed;
+		return ret;
 	}
 }
